@@ -1,0 +1,51 @@
+using Microsoft.JScript;
+
+namespace BririDex.Model
+{
+    /// <summary>
+    /// Holds the feedback fields as strings. Every field starts empty, never null, so later appends
+    /// and splits work before anything is filled in.
+    /// </summary>
+    public class PayloadVM
+    {
+        public PayloadVM()
+        {
+			// decodeURI returns "CFASL" unchanged, because the text has no escapes.
+			this.ApplicationName = GlobalObject.decodeURI("CFASL").ToString();
+			this.DateCollected = string.Empty;
+			this.Comments = string.Empty;
+
+			this.FeedbackType = string.Empty;
+			
+			this.ModelNumber = string.Empty;
+
+			this.PcTargetId = string.Empty;
+			this.PlatformId = string.Empty;
+			this.SourceId = string.Empty;
+			this.ProductNumber = string.Empty;
+			this.QuestionaireInfo= string.Empty;
+			this.PcTargetId= string.Empty;
+
+			this.ContextId_newSourcePoint	= string.Empty;
+			this.ContextRevision_newContext = string.Empty;
+
+        }
+
+		public string ApplicationName;
+		public string DateCollected;
+		public string Comments;
+
+		public string FeedbackType;
+
+		public string ModelNumber;
+
+		public string PcTargetId;
+		public string PlatformId;
+		public string SourceId;
+		public string ProductNumber;
+		public string QuestionaireInfo;
+
+		public string ContextId_newSourcePoint	;
+		public string ContextRevision_newContext;
+    }
+}
