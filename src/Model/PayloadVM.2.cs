@@ -6,7 +6,7 @@ namespace BririDex.Model
     /// Holds the feedback fields as strings. Every field starts empty, never null, so later appends
     /// and splits work before anything is filled in.
     /// </summary>
-    public class PayloadVM
+    public partial class PayloadVM
     {
         public PayloadVM()
         {
@@ -32,20 +32,7 @@ namespace BririDex.Model
         }
 
 		public string ApplicationName;
-		public string DateCollected;
-		public string Comments;
-
-		public string FeedbackType;
-
-		public string ModelNumber;
-
-		public string PcTargetId;
 		public string PlatformId;
-		public string SourceId;
 		public string ProductNumber;
-		public string QuestionaireInfo;
-
-		public string ContextId_newSourcePoint	;
-		public string ContextRevision_newContext;
     }
 }

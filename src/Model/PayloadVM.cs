@@ -8,17 +8,12 @@ namespace BririDex.Model
     /// This model define payload to be sent through Resource Monitoring API.
     ///     Putting this here to be convinient for debugging and to decoupling as this payload definition can change with each API
     /// </summary>
-    public class PayloadVM: ViewModelBase
+    public partial class PayloadVM: ViewModelBase
     {
-        /// <summary>
-        /// These properties raise no change notifications and check nothing. Callers must make
-        /// SourceId ASCII only, with no carriage return and at most 40 characters, truncating
-        /// longer names before setting it. Every value is a string, including DateCollected, so its
-        /// format is whatever the caller writes.
-        /// </summary>
-        public PayloadVM()
-        {
-        }
+        // These properties raise no change notifications and check nothing. Callers must make
+        // SourceId ASCII only, with no carriage return and at most 40 characters, truncating
+        // longer names before setting it. Every value is a string, including DateCollected, so its
+        // format is whatever the caller writes.
 
         /// <summary>
         /// Feedback Content - Article ID
