@@ -10,11 +10,13 @@ namespace BririDex.Views.Controls
     public partial class CustomerFeedback : UserControl
     {
         /// <summary>
-        /// No code here beyond loading the XAML.
+        /// Loads the XAML and gives the view its model, with the feedback type from the launch
+        /// switches set before the view reads the texts.
         /// </summary>
         public CustomerFeedback()
         {
             InitializeComponent();
+            DataContext = new CustomerFeedbackVM { FeedbackType2 = (Application.Current as App)._cfFeedbackType2 };
         }
     }
 }

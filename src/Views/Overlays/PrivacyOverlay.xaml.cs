@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using BririDex.Model;
 
 namespace BririDex.Views.Overlays
 {
@@ -13,6 +14,7 @@ namespace BririDex.Views.Overlays
         {
             // This loads the XAML layout; named elements exist only after this call.
             InitializeComponent();
+            DataContext = new PrivacyOverlayVM();
         }
     }
 }
