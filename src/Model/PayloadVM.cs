@@ -61,6 +61,18 @@ namespace BririDex.Model
         /// Date Collected
         /// </summary>
         public string DateCollected { get; set; }
+
+        /// <summary>
+        /// Lists the values, one name=value a line, for the payload preview.
+        /// </summary>
+        public override string ToString()
+        {
+            return "ApplicationName=" + ApplicationName + "\r\nFeedbackType=" + FeedbackType + "\r\nSourceId=" + SourceId
+                + "\r\nPcTargetId=" + PcTargetId + "\r\nPlatformId=" + PlatformId + "\r\nProductNumber=" + ProductNumber
+                + "\r\nModelNumber=" + ModelNumber + "\r\nContextId_newSourcePoint=" + ContextId_newSourcePoint
+                + "\r\nContextRevision_newContext=" + ContextRevision_newContext + "\r\nQuestionaireInfo=" + QuestionaireInfo
+                + "\r\nComments=" + Comments + "\r\nDateCollected=" + DateCollected;
+        }
     }
 	
 }
