@@ -11,7 +11,7 @@ namespace HP.SupportFramework.Common.SystemInformation
             get
             {
                 string bitness = Environment.Is64BitOperatingSystem ? " 64-bit" : " 32-bit";
-                return (Environment.OSVersion.VersionString + bitness).Replace("=", " ").Replace(";", " ");
+                return Environment.OSVersion.VersionString + bitness;
             }
         }
     }
