@@ -193,9 +193,8 @@ namespace BririDex
                     string fileContentLower = fileContent.ToLower();
 
                     int idx = fileContentLower.IndexOf(searchStr.ToLower());
-                    // The test is > 0, so a key at the very start of the file is not found. A last
-                    // line with no "\r" is also skipped.
-                    if (idx > 0)
+                    // A last line with no "\r" is skipped.
+                    if (idx >= 0)
                     {
                         int idx2 = fileContent.IndexOf("\r", idx);
                         if (idx2 > 0)
@@ -372,7 +371,7 @@ namespace BririDex
 		/// </returns>
 		internal static bool isEMEA(string locale) {
 			locale = locale.ToLower();
-			if (locale == "de-at" || locale == "de-de" || locale == "de-ch" || locale == "da-dk" || locale == "es-es" || locale == "fi-fi" || locale == "fr-be" || locale == "fr-fr" || locale == "fr-ch" || locale == "en-eg" || locale == "en-kw" || locale == "en-sa" || locale == "en-se" || locale == "en-ae" || locale == "en-gb" || locale == "en-ie" || locale == "it-it" || locale == "it-ch" || locale == "ar-eg" || locale == "ar-kw" || locale == "ar-sa" || locale == "ar-ae" || locale == "nl-be" || locale == "nl-nl" || locale == "nb-no" || locale == "nn-no" || locale == "pt-pt" || locale == "sv-se" || locale == "tr-tr" || locale == "cs-cz" || locale == "el-gr" || locale == "he-il" || locale == "hr-hr" || locale == "hu-hu" || locale == "pl-pl" || locale == "ru-ru" || locale == "sk-sk" || locale == "sl-si" || locale == "sv-se" || locale == "tr-tr" || locale == "br-bg" || locale == "ca-es" || locale == "et-ee" || locale == "lt-lt" || locale == "lv-lv" || locale == "ro-ro" || locale == "sr-ba" || locale == "th-th" || locale == "uk-ua") {
+			if (locale == "de-at" || locale == "de-de" || locale == "de-ch" || locale == "da-dk" || locale == "es-es" || locale == "fi-fi" || locale == "fr-be" || locale == "fr-fr" || locale == "fr-ch" || locale == "en-eg" || locale == "en-kw" || locale == "en-sa" || locale == "en-se" || locale == "en-ae" || locale == "en-gb" || locale == "en-ie" || locale == "it-it" || locale == "it-ch" || locale == "ar-eg" || locale == "ar-kw" || locale == "ar-sa" || locale == "ar-ae" || locale == "nl-be" || locale == "nl-nl" || locale == "nb-no" || locale == "nn-no" || locale == "pt-pt" || locale == "sv-se" || locale == "tr-tr" || locale == "cs-cz" || locale == "el-gr" || locale == "he-il" || locale == "hr-hr" || locale == "hu-hu" || locale == "pl-pl" || locale == "ru-ru" || locale == "sk-sk" || locale == "sl-si" || locale == "sv-se" || locale == "tr-tr" || locale == "bg-bg" || locale == "ca-es" || locale == "et-ee" || locale == "lt-lt" || locale == "lv-lv" || locale == "ro-ro" || locale == "sr-ba" || locale == "th-th" || locale == "uk-ua") {
 				return true;
 			} else {
 				return false;

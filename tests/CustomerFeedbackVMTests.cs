@@ -30,6 +30,7 @@ namespace GARBENO.Tests
             var form = new CustomerFeedbackVM { FeedbackType2 = feedbackType };
 
             Assert.Equal(Text("Cust_Fbck_loc_heading" + headingSuffix), form.HelpfulText);
+            Assert.Equal(Text("Cust_Fbck_loc_fine_as_is" + noSuffix), form.OptionYes1);
             Assert.Equal(Text("Cust_Fbck_loc_not_expected" + noSuffix), form.OptionNo1);
             Assert.Equal(Text("Cust_Fbck_loc_information_missing" + noSuffix), form.OptionNo2);
             Assert.Equal(Text("Cust_Fbck_loc_step_didnot_work" + noSuffix), form.OptionNo3);

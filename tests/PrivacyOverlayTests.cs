@@ -16,8 +16,13 @@ namespace GARBENO.Tests
             Navigator.OverlayVisibilityChanged += record;
             try
             {
-                new CustomerFeedbackVM().LinkBtn.Execute(null);
+                var form = new CustomerFeedbackVM();
+                form.LinkBtn.Execute(null);
                 Assert.Equal(true, shown);
+                form.CloseLinkBtn.Execute(null);
+                Assert.Equal(false, shown);
+
+                form.LinkBtn.Execute(null);
 
                 new PrivacyOverlayVM().HandleClosePrivacyWindow.Execute(null);
                 Assert.Equal(false, shown);

@@ -578,7 +578,7 @@ namespace BririDex.Model
                     string fileContentLower = fileContent.ToLower();
 
                     int idx = fileContentLower.IndexOf(searchStr.ToLower());
-                    if (idx > 0){
+                    if (idx >= 0){
                         int idx2 = fileContent.IndexOf("\r", idx);
                         if (idx2 > 0)
                         {

@@ -76,10 +76,9 @@ namespace BririDex.Model
         /// <param name="obj"></param>
         public void ClosePrivacyWindow(object obj)
         {
-            // Only the flag changes here. The navigator overlay that ShowPrivacyWindow turned on
-            // is left as it is.
             _privacyVisibility = false;
             OnPropertyChanged("PrivacyVisibility");
+            Navigator.SetOverlayVisibility(false);
         }
 
 
@@ -91,7 +90,7 @@ namespace BririDex.Model
         private void ShowPrivacyWindow(object obj)
         {
             // This shows the privacy panel and also turns on the navigator overlay, which
-            // ClosePrivacyWindow does not turn off.
+            // ClosePrivacyWindow turns off.
             _privacyVisibility = true;
             OnPropertyChanged("PrivacyVisibility");
             Navigator.SetOverlayVisibility(true);
@@ -244,13 +243,11 @@ namespace BririDex.Model
                 if (_optionYes1 == null)
                 {
                     _optionYes1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_fine_as_is");     //Was the service fine as is?
-                    return _optionYes1;
                 }
 
-                // The first read always returns the default wording. From the second read on,
-                // FeedbackType "4" in the App's saveData (not FeedbackType2) switches to the
-                // BNBGen text, and that text stays cached even if the type later changes.
-                if ((System.Windows.Application.Current as App).saveData.FeedbackType == "4")
+                // FeedbackType2 "4" switches to the BNBGen text, and that text stays cached even if
+                // the type later changes.
+                if (this.FeedbackType2 == "4")
                 {
                     _optionYes1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_fine_as_is_BNBGen");  //Was this service fine as is?
                 }
