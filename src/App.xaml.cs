@@ -22,7 +22,7 @@ namespace BririDex
 	{
 		public PayloadVM saveData;
 		public string _localeId = string.Empty;
-		public string _cfFeedbackType2 = string.Empty;
+		public string _cfFeedbackType = string.Empty;
 		public string _pcBrand = "hp";
 		public string _modelInfo = string.Empty;
 
@@ -67,7 +67,7 @@ namespace BririDex
 
 			//store the argument values and perform the needed operations.
             saveData.FeedbackType = GlobalObject.decodeURI(args[2].ToString().Trim());
-			_cfFeedbackType2 = GlobalObject.decodeURI(args[2].ToString().Trim());
+			_cfFeedbackType = GlobalObject.decodeURI(args[2].ToString().Trim());
             saveData.SourceId = GlobalObject.decodeURI(args[3].ToString().Trim());
             pcTargetId = GlobalObject.decodeURI(args[4].ToString().Trim()); 
 			// The leading semicolon lets this piece be appended straight onto the

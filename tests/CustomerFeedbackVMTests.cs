@@ -27,7 +27,7 @@ namespace GARBENO.Tests
         [InlineData("4", "_BNBGen", "_BNBGen")]
         public void FeedbackTypePicksTheWording(string feedbackType, string headingSuffix, string noSuffix)
         {
-            var form = new CustomerFeedbackVM { FeedbackType2 = feedbackType };
+            var form = new CustomerFeedbackVM { FeedbackType = feedbackType };
 
             Assert.Equal(Text("Cust_Fbck_loc_heading" + headingSuffix), form.HelpfulText);
             Assert.Equal(Text("Cust_Fbck_loc_fine_as_is" + noSuffix), form.OptionYes1);

@@ -21,7 +21,7 @@ namespace BririDex.Model
         /// wordings. Setting it raises no change notification, so bound texts change only when they
         /// are read again.
         /// </summary>
-        private string _feedbackType2;
+        private string _feedbackType;
 
         //Member Virables
         private bool _radioButtonVisibility = true;     //Control to render Radio buttons visibility
@@ -154,7 +154,7 @@ namespace BririDex.Model
         /// This setter raises no change notification. Set it before the view reads HelpfulText or
         /// the options, or the view keeps the older wording.
         /// </summary>
-        public string FeedbackType2 { get { return _feedbackType2; } set { _feedbackType2 = value; } }
+        public string FeedbackType { get { return _feedbackType; } set { _feedbackType = value; } }
 
         /// <summary>
         /// This raises no change notification, so a change made after binding does not reach the
@@ -168,20 +168,20 @@ namespace BririDex.Model
         {
             get
             {
-                // The default heading loads only once. After that, FeedbackType2 "3" or "4"
+                // The default heading loads only once. After that, FeedbackType "3" or "4"
                 // overwrites the cached text on every read, so a value assigned through the setter
                 // lasts only while the type is neither.
                 if (_helpful == null)
                 {
                     _helpful = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_heading");
                 }
-                if (FeedbackType2 != null)
+                if (FeedbackType != null)
                 {
-                    if (FeedbackType2 == "3")       //Support Back Fill
+                    if (FeedbackType == "3")       //Support Back Fill
                     {
                         _helpful = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_heading_HPGen");
                     }
-                    else if (FeedbackType2 == "4")      //BNB Back Fill
+                    else if (FeedbackType == "4")      //BNB Back Fill
                     {
                         _helpful = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_heading_BNBGen");
                     }
@@ -245,9 +245,9 @@ namespace BririDex.Model
                     _optionYes1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_fine_as_is");     //Was the service fine as is?
                 }
 
-                // FeedbackType2 "4" switches to the BNBGen text, and that text stays cached even if
+                // FeedbackType "4" switches to the BNBGen text, and that text stays cached even if
                 // the type later changes.
-                if (this.FeedbackType2 == "4")
+                if (this.FeedbackType == "4")
                 {
                     _optionYes1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_fine_as_is_BNBGen");  //Was this service fine as is?
                 }
@@ -372,12 +372,12 @@ namespace BririDex.Model
                     _optionNo1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_not_expected");  //Was the service not what you expected?
                 }
 
-                // FeedbackType2 "4" replaces the cached wording on every read. Type "3" keeps the
+                // FeedbackType "4" replaces the cached wording on every read. Type "3" keeps the
                 // default here, though it changes the heading. Once replaced, the BNBGen text
                 // stays cached if the type later changes.
-                if (this.FeedbackType2 != null)
+                if (this.FeedbackType != null)
                 {
-                    if (this.FeedbackType2 == "4")  //BNB Back Fill
+                    if (this.FeedbackType == "4")  //BNB Back Fill
                     {
                         _optionNo1 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_not_expected_BNBGen");  //"Was this service not what you expected?");
                     }
@@ -434,10 +434,10 @@ namespace BririDex.Model
                 }
 
                 //Check if this is Back Fill
-                if (this.FeedbackType2 != null)
+                if (this.FeedbackType != null)
                 {
                     // This uses the same per-read BNBGen override as OptionNo1.
-                    if (this.FeedbackType2 == "4")  //BNB Back Fill
+                    if (this.FeedbackType == "4")  //BNB Back Fill
                     {
                         _optionNo2 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_information_missing_BNBGen"); //Was the information missing to help you?
                     }
@@ -489,10 +489,10 @@ namespace BririDex.Model
                 }
 
                 //Check if this is Back Fill
-                if (this.FeedbackType2 != null)
+                if (this.FeedbackType != null)
                 {
                     // This uses the same per-read BNBGen override as OptionNo1.
-                    if (this.FeedbackType2 == "4")  //BNB Back Fill
+                    if (this.FeedbackType == "4")  //BNB Back Fill
                     {
                         _optionNo3 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_step_didnot_work_BNBGen"); //Was the step did not work?
                     }
@@ -544,10 +544,10 @@ namespace BririDex.Model
                 }
 
                 //Check if this is Back Fill
-                if (this.FeedbackType2 != null)
+                if (this.FeedbackType != null)
                 {
                     // This uses the same per-read BNBGen override as OptionNo1.
-                    if (this.FeedbackType2 == "4")  //BNB Back Fill
+                    if (this.FeedbackType == "4")  //BNB Back Fill
                     {
                         _optionNo4 = Translations.Instance.GetTranslationFromKey("Cust_Fbck_loc_hard_to_understand_BNBGen"); //"Was the step hard to understand?"
                     }

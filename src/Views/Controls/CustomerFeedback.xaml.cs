@@ -16,7 +16,7 @@ namespace BririDex.Views.Controls
         public CustomerFeedback()
         {
             InitializeComponent();
-            DataContext = new CustomerFeedbackVM { FeedbackType2 = (Application.Current as App)._cfFeedbackType2 };
+            DataContext = new CustomerFeedbackVM { FeedbackType = (Application.Current as App)._cfFeedbackType };
         }
     }
 }
