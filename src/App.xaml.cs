@@ -104,8 +104,8 @@ namespace BririDex
 
             // Arguments 5 and 6 are stored as given after decoding, and PopulateXML writes them
             // out as contextId and contextRevision.
-            saveData.ContextId_newSourcePoint = GlobalObject.decodeURI(args[5].ToString().Trim());      //for context_id
-            saveData.ContextRevision_newContext = GlobalObject.decodeURI(args[6].ToString().Trim());  //for context_revision
+            saveData.ContextId = GlobalObject.decodeURI(args[5].ToString().Trim());      //for context_id
+            saveData.ContextRevision = GlobalObject.decodeURI(args[6].ToString().Trim());  //for context_revision
 		
 			string  modelString = "";
 

@@ -90,8 +90,8 @@ namespace BririDex.Model
 		    saveData2.FeedbackType = (App.Current as App).saveData.FeedbackType;
             saveData2.SourceId = (App.Current as App).saveData.SourceId;
             saveData2.PcTargetId = (App.Current as App).saveData.PcTargetId;
-            saveData2.ContextId_newSourcePoint = (App.Current as App).saveData.ContextId_newSourcePoint;
-            saveData2.ContextRevision_newContext = (App.Current as App).saveData.ContextRevision_newContext;
+            saveData2.ContextId = (App.Current as App).saveData.ContextId;
+            saveData2.ContextRevision = (App.Current as App).saveData.ContextRevision;
 		    
 		    PopulateSaveData(saveData2, cfVM);
 		    
@@ -356,7 +356,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "contextId";
-		    attrValue.Value = saveData2.ContextId_newSourcePoint;
+		    attrValue.Value = saveData2.ContextId;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    
@@ -365,7 +365,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "contextRevision";
-		    attrValue.Value = saveData2.ContextRevision_newContext;
+		    attrValue.Value = saveData2.ContextRevision;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 

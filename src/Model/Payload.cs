@@ -17,8 +17,8 @@ namespace BririDex.Model
         private string sourceId;
         private string pcTargetId;
         private string modelNumber;
-        private string contextId_newSourcePoint;
-        private string contextRevision_newContext;
+        private string contextId;
+        private string contextRevision;
         private string questionaireInfo;
         private string comments;
         private string dateCollected;
@@ -48,12 +48,12 @@ namespace BririDex.Model
         /// <summary>
         /// Content Context ID
         /// </summary>
-        public string ContextId_newSourcePoint { get; set; }
+        public string ContextId { get; set; }
 
         /// <summary>
         /// Content Context Revision
         /// </summary>
-        public string ContextRevision_newContext { get; set; }
+        public string ContextRevision { get; set; }
 
         /// <summary>
         /// Questionaire Details

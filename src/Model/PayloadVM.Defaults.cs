@@ -26,8 +26,8 @@ namespace BririDex.Model
 			this.QuestionaireInfo= string.Empty;
 			this.PcTargetId= string.Empty;
 
-			this.ContextId_newSourcePoint	= string.Empty;
-			this.ContextRevision_newContext = string.Empty;
+			this.ContextId = string.Empty;
+			this.ContextRevision = string.Empty;
 
         }
 

@@ -40,12 +40,12 @@ namespace BririDex.Model
         /// <summary>
         /// Content Context ID
         /// </summary>
-        public string ContextId_newSourcePoint { get; set; }
+        public string ContextId { get; set; }
 
         /// <summary>
         /// Content Context Revision
         /// </summary>
-        public string ContextRevision_newContext { get; set; }
+        public string ContextRevision { get; set; }
 
         /// <summary>
         /// Questionaire Details
@@ -69,8 +69,8 @@ namespace BririDex.Model
         {
             return "ApplicationName=" + ApplicationName + "\r\nFeedbackType=" + FeedbackType + "\r\nSourceId=" + SourceId
                 + "\r\nPcTargetId=" + PcTargetId + "\r\nPlatformId=" + PlatformId + "\r\nProductNumber=" + ProductNumber
-                + "\r\nModelNumber=" + ModelNumber + "\r\nContextId_newSourcePoint=" + ContextId_newSourcePoint
-                + "\r\nContextRevision_newContext=" + ContextRevision_newContext + "\r\nQuestionaireInfo=" + QuestionaireInfo
+                + "\r\nModelNumber=" + ModelNumber + "\r\nContextId=" + ContextId
+                + "\r\nContextRevision=" + ContextRevision + "\r\nQuestionaireInfo=" + QuestionaireInfo
                 + "\r\nComments=" + Comments + "\r\nDateCollected=" + DateCollected;
         }
     }
