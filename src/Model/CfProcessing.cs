@@ -28,15 +28,13 @@ namespace BririDex.Model
         public void SendInputData(CustomerFeedbackVM obj)
 	    {		// change for ThankYou View and close the customerfeedback page
 			cfVM = obj;
-			PayloadVM saveData2 = new PayloadVM();
-			// This replaces the new instance, so the shared startup payload itself is filled in. A
-			// second submit would append ";Brand=" to PcTargetId again.
-			saveData2 = (App.Current as App).saveData;
+			// The shared startup payload itself is filled in, so a second submit would append
+			// ";Brand=" to PcTargetId again.
+			PayloadVM saveData = (App.Current as App).saveData;
 		    
 			try
 			{
-				string path = "";
-				path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + System.Windows.Forms.Application.CompanyName + @"\" + System.Windows.Forms.Application.ProductName + @"\1.0.0.0\cee";
+				string path = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\" + System.Windows.Forms.Application.CompanyName + @"\" + System.Windows.Forms.Application.ProductName + @"\1.0.0.0\cee";
 				if (!Directory.Exists(path))
 				{
 					try
@@ -50,13 +48,13 @@ namespace BririDex.Model
 					}
 				}
 
-				PopulateSaveData(saveData2, cfVM);
+				PopulateSaveData(saveData, cfVM);
 				path = path + @"\";
 				// The format "hhhmmss" gives a 12-hour clock with no AM/PM, so names can repeat
 				// within a day. The file is renamed right after saving.
 				string XmlFileName = "GARBENO" + string.Format("{0:hhhmmss}", DateTime.Now) + ".xml";
 
-				Save(path + XmlFileName, saveData2);
+				Save(path + XmlFileName, saveData);
 
                 CRC32Util codeChecksumUtil = new CRC32Util();
                 FileStream fs = new FileStream(path + XmlFileName, FileMode.Open);
@@ -86,16 +84,16 @@ namespace BririDex.Model
 	    public void ShowTempSave(CustomerFeedbackVM obj)
 	    {
 			cfVM = obj;
-			PayloadVM saveData2 = new PayloadVM();
-		    saveData2.FeedbackType = (App.Current as App).saveData.FeedbackType;
-            saveData2.SourceId = (App.Current as App).saveData.SourceId;
-            saveData2.PcTargetId = (App.Current as App).saveData.PcTargetId;
-            saveData2.ContextId = (App.Current as App).saveData.ContextId;
-            saveData2.ContextRevision = (App.Current as App).saveData.ContextRevision;
+			PayloadVM saveDataCopy = new PayloadVM();
+		    saveDataCopy.FeedbackType = (App.Current as App).saveData.FeedbackType;
+            saveDataCopy.SourceId = (App.Current as App).saveData.SourceId;
+            saveDataCopy.PcTargetId = (App.Current as App).saveData.PcTargetId;
+            saveDataCopy.ContextId = (App.Current as App).saveData.ContextId;
+            saveDataCopy.ContextRevision = (App.Current as App).saveData.ContextRevision;
 		    
-		    PopulateSaveData(saveData2, cfVM);
+		    PopulateSaveData(saveDataCopy, cfVM);
 		    
-			Interaction.MsgBox(saveData2.ToString(), MsgBoxStyle.Information);
+			Interaction.MsgBox(saveDataCopy.ToString(), MsgBoxStyle.Information);
 		}
 
 	    /// <summary>
@@ -168,10 +166,9 @@ namespace BririDex.Model
         {
             try
             {
-                RegistryKey rsKey = null;
                 // The 64-bit key is tried first, then the Wow6432Node copy used by 32-bit
                 // installs.
-                rsKey = Registry.LocalMachine.OpenSubKey(@"Software\MELLADOR\SDPApp", false);
+                RegistryKey rsKey = Registry.LocalMachine.OpenSubKey(@"Software\MELLADOR\SDPApp", false);
                 if (rsKey == null)
                     rsKey = Registry.LocalMachine.OpenSubKey(@"Software\Wow6432Node\MELLADOR\SDPApp", false);
                 if (rsKey == null)
@@ -221,10 +218,10 @@ namespace BririDex.Model
 		/// <summary>
 		/// Always returns true; failures surface as exceptions from PopulateXML.
 		/// </summary>
-		public bool Save(string fileName, PayloadVM saveData2)
+		public bool Save(string fileName, PayloadVM saveData)
 	    {
 		    XmlDocument xmlDoc = new XmlDocument();
-		    PopulateXML(xmlDoc, fileName, saveData2);
+		    PopulateXML(xmlDoc, fileName, saveData);
 			return true;
 		}
 
@@ -234,7 +231,7 @@ namespace BririDex.Model
         /// Layout: a payload root holding session-tracking-info, then elements systemInfo, source
         /// and feedback with sequence ids 1, 2 and 3.
         /// </summary>
-        private void PopulateXML(XmlDocument xmlDoc, string fileName, PayloadVM saveData2)
+        private void PopulateXML(XmlDocument xmlDoc, string fileName, PayloadVM saveData)
 	    {
 		    XmlNode payLoadRootNode = xmlDoc.CreateElement("payload");
 		    xmlDoc.AppendChild(payLoadRootNode);
@@ -251,7 +248,7 @@ namespace BririDex.Model
 		    XmlAttribute attrName = xmlDoc.CreateAttribute("name");
 		    XmlAttribute attrValue = xmlDoc.CreateAttribute("value");
 			attrName.Value = "feedbackType";
-			attrValue.Value = saveData2.FeedbackType;
+			attrValue.Value = saveData.FeedbackType;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    sessionInfo.AppendChild(attribute);
@@ -260,7 +257,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "start";
-		    attrValue.Value = saveData2.DateCollected;
+		    attrValue.Value = saveData.DateCollected;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    sessionInfo.AppendChild(attribute);
@@ -269,7 +266,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "end";
-		    attrValue.Value = saveData2.DateCollected; 
+		    attrValue.Value = saveData.DateCollected; 
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    sessionInfo.AppendChild(attribute);
@@ -304,13 +301,13 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "modelNumber";
-		    attrValue.Value = saveData2.ModelNumber;
+		    attrValue.Value = saveData.ModelNumber;
 		    attribute.Attributes.Append(attrName);
 			attribute.Attributes.Append(attrValue);
 
 			// Only pieces containing '=' become attributes. The text after a second '=' is
 			// dropped, and the name keeps any spaces, for example "Region " from ";Region =NA".
-			String[] OSDetails = saveData2.PcTargetId.Split(_delimiterCharsSemiColon);
+			String[] OSDetails = saveData.PcTargetId.Split(_delimiterCharsSemiColon);
 			for (short i = 0; i <= OSDetails.Length - 1; i++)
 			{
 				attribute = xmlDoc.CreateElement("attribute");
@@ -347,7 +344,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "launchPoint";
-		    attrValue.Value = saveData2.SourceId;
+		    attrValue.Value = saveData.SourceId;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    
@@ -356,7 +353,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "contextId";
-		    attrValue.Value = saveData2.ContextId;
+		    attrValue.Value = saveData.ContextId;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 		    
@@ -365,7 +362,7 @@ namespace BririDex.Model
 		    attrName = xmlDoc.CreateAttribute("name");
 		    attrValue = xmlDoc.CreateAttribute("value");
 		    attrName.Value = "contextRevision";
-		    attrValue.Value = saveData2.ContextRevision;
+		    attrValue.Value = saveData.ContextRevision;
 		    attribute.Attributes.Append(attrName);
 		    attribute.Attributes.Append(attrValue);
 
@@ -385,7 +382,7 @@ namespace BririDex.Model
 		    seqNum.Value = "3";
 		    mainFeedback.Attributes.Append(seqNum);
 		    
-			String[] questionaireValues = saveData2.QuestionaireInfo.Split(_delimiterCharsSemiColon);
+			String[] questionaireValues = saveData.QuestionaireInfo.Split(_delimiterCharsSemiColon);
 			for (short i = 0; i <= questionaireValues.Length - 1; i++)
 			{
 				attribute = xmlDoc.CreateElement("attribute");
@@ -408,7 +405,7 @@ namespace BririDex.Model
 			attrName = xmlDoc.CreateAttribute("name");
 			attrValue = xmlDoc.CreateAttribute("value");
 			attrName.Value = "comments";
-			attrValue.Value = saveData2.Comments;
+			attrValue.Value = saveData.Comments;
 			attribute.Attributes.Append(attrName);
 			attribute.Attributes.Append(attrValue);
 		    
