@@ -39,8 +39,7 @@ namespace BririDex
 		{
 			// Only one copy may run at a time; a second launch exits before any argument is read
 			// or any window is shown.
-			bool bTaskRunning = SingleInstance.isTaskRunning();
-			if (bTaskRunning)
+			if (SingleInstance.isTaskRunning())
 			{
 				Environment.Exit(0);
 			}
@@ -56,9 +55,8 @@ namespace BririDex
 			}
 
 			//Ignore if the Arguemnet doesn't have 'HPTCE'
-			string appArg = args[1];
 			// The comparison is exact and case-sensitive, so "hptce" is rejected.
-			if (appArg != "HPTCE")
+			if (args[1] != "HPTCE")
 			{
 				Environment.Exit(0);
 			}
@@ -66,10 +64,10 @@ namespace BririDex
             saveData = new PayloadVM();
 
 			//store the argument values and perform the needed operations.
-            saveData.FeedbackType = GlobalObject.decodeURI(args[2].ToString().Trim());
-			_cfFeedbackType = GlobalObject.decodeURI(args[2].ToString().Trim());
-            saveData.SourceId = GlobalObject.decodeURI(args[3].ToString().Trim());
-            pcTargetId = GlobalObject.decodeURI(args[4].ToString().Trim()); 
+            saveData.FeedbackType = GlobalObject.decodeURI(args[2].Trim());
+			_cfFeedbackType = GlobalObject.decodeURI(args[2].Trim());
+            saveData.SourceId = GlobalObject.decodeURI(args[3].Trim());
+            pcTargetId = GlobalObject.decodeURI(args[4].Trim()); 
 			// The leading semicolon lets this piece be appended straight onto the
 			// semicolon-separated target string built below.
 			_version=";Version ="+getHPSFVersion();
@@ -104,8 +102,8 @@ namespace BririDex
 
             // Arguments 5 and 6 are stored as given after decoding, and PopulateXML writes them
             // out as contextId and contextRevision.
-            saveData.ContextId = GlobalObject.decodeURI(args[5].ToString().Trim());      //for context_id
-            saveData.ContextRevision = GlobalObject.decodeURI(args[6].ToString().Trim());  //for context_revision
+            saveData.ContextId = GlobalObject.decodeURI(args[5].Trim());      //for context_id
+            saveData.ContextRevision = GlobalObject.decodeURI(args[6].Trim());  //for context_revision
 		
 			string  modelString = "";
 
@@ -216,8 +214,7 @@ namespace BririDex
 		/// Returns the OS name and bitness in a string format.
 		/// </returns>
 		private static string getOSName() {
-			string osString = OSInformation.OSVersionString;
-			return osString;
+			return OSInformation.OSVersionString;
 		}
 
 		/// <summary>
@@ -253,8 +250,7 @@ namespace BririDex
 				ObjectQuery q = new ObjectQuery(query);
 				ManagementObjectSearcher searcher = new ManagementObjectSearcher(scope, q);
 
-				ManagementObjectCollection obj = searcher.Get();
-				return obj;
+				return searcher.Get();
 			} catch {
 				return null;
 			}

@@ -11,7 +11,7 @@ namespace BririDex.Model
         public PayloadVM()
         {
 			// decodeURI returns "CFASL" unchanged, because the text has no escapes.
-			this.ApplicationName = GlobalObject.decodeURI("CFASL").ToString();
+			this.ApplicationName = GlobalObject.decodeURI("CFASL");
 			this.DateCollected = string.Empty;
 			this.Comments = string.Empty;
 
